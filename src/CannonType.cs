@@ -1,0 +1,9 @@
+public enum CannonType
+{
+	/// <summary>
+	/// UNLOAD is 0, so an unset cannon starts unloaded.
+	/// </summary>
+	UNLOAD,
+	LOAD,
+	EMISSION
+}

@@ -1,0 +1,4 @@
+public interface ILanguage
+{
+	void OnLanguageChange(LanguageType languageType);
+}
