@@ -77,7 +77,7 @@ public class AnimationSpriteSheet : MonoBehaviour {
         if (m_index > m_currentClip.m_endFrame)
         {
             // A non-looping clip stops after its end frame, and that last frame stays shown.
-            if(m_currentClip.m_clipLoop == ClipLoop.none)
+            if(m_currentClip.m_clipLoop == ClipLoop.once)
             {
                 m_index = m_currentClip.m_endFrame;
             }
@@ -146,15 +146,6 @@ public class AnimationSpriteSheet : MonoBehaviour {
         return flag;
     }
 
-}
-
-/// <summary>
-/// 循环类型
-/// </summary>
-public enum ClipLoop
-{
-    none=0,
-    loop=1
 }
 
 /// <summary>

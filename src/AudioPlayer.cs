@@ -59,8 +59,7 @@ public class AudioPlayer:MonoBehaviour {
 	public void PlayAudio(AudioClip audioClip,float volume = 1) {
 		AudioSource audiosource = audioObj.AddComponent<AudioSource>();
 		audiosource.clip = audioClip;
-		audiosource.volume = audioVolume;
-		audiosource.volume = volume;
+		audiosource.volume = audioVolume * volume;
 		audiosource.Play();
 		CoroutineManager.CreateCoroutine(CoroutineManagerType.AUDIO,WaitDestroyAudio(audiosource.clip.length,audiosource));
 	}

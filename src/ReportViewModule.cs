@@ -9,6 +9,7 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using TimeSpan = System.TimeSpan;
+using LocalModels;
 
 /// <summary>
 /// End-of-round screen: shows this round's score and the best score, plays the record celebration,

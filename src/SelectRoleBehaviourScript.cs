@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using LocalModels.Bean;
-using LocalModels.LocalModelManager;
 
 /// <summary>
 /// Carousel of playable characters on evenly spaced cannons. Each cannon sits at local x =
@@ -147,7 +146,7 @@ public class SelectRoleBehaviourScript : MonoBehaviour
         foreach (GameObject role in roleList)
         {
             RoleStateBehaviourScript temp = role.GetComponent<RoleStateBehaviourScript>();
-            if (temp.m_roleId == m_selectId)
+            if (temp.m_roleId == id)
             {
                 roleStateBehaviourScript = temp;
                 break;
@@ -302,8 +301,8 @@ public class SelectRoleBehaviourScript : MonoBehaviour
         {
             p = new Vector3(0, transform.position.y, transform.position.z);
         }
-        // With 5 roles, x below -10 snaps to -8.
-        if (x < -(GetGameDataModule().GetRoleCount() - 1) * 2.5)
+        // Tested and clamped at the same bound: -8 with 5 roles.
+        if (x < -(GetGameDataModule().GetRoleCount() - 1) * m_distance)
         {
             p = new Vector3(-(GetGameDataModule().GetRoleCount() - 1) * m_distance, transform.position.y, transform.position.z);
         }
