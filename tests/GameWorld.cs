@@ -11,8 +11,11 @@ public static class GameWorld
 {
     static string m_dataPath;
 
-    /// <summary>Starts the game anew on a device in that language.</summary>
-    public static void New(SystemLanguage language = SystemLanguage.English)
+    /// <summary>
+    /// Starts the game anew on a device in that language; saved is run on the empty saved data
+    /// before the start, as if an earlier launch had left it.
+    /// </summary>
+    public static void New(SystemLanguage language = SystemLanguage.English, Action saved = null)
     {
         EngineHost.Reset();
         if (m_dataPath != null && Directory.Exists(m_dataPath)) Directory.Delete(m_dataPath, true);
@@ -27,6 +30,7 @@ public static class GameWorld
                 || baseType.GetGenericArguments()[0] != type) continue;
             baseType.GetField("m_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         }
+        if (saved != null) saved();
         Host.CreateScene(language);
     }
 
