@@ -4,7 +4,5 @@ namespace UnityEngine
     /// <summary>A shape that collides.</summary>
     public class Collider : Component
     {
-        /// <summary>Whether it collides.</summary>
-        public bool enabled { get; set; } = true;
     }
 }

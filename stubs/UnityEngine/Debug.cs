@@ -9,9 +9,6 @@ namespace UnityEngine
         /// <summary>Logs a message.</summary>
         public static void Log(object message) { Console.Error.WriteLine(message); }
 
-        /// <summary>Logs a warning.</summary>
-        public static void LogWarning(object message) { Console.Error.WriteLine("Warning: " + message); }
-
         /// <summary>Logs an error.</summary>
         public static void LogError(object message) { Console.Error.WriteLine("Error: " + message); }
     }

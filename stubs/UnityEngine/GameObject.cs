@@ -12,9 +12,6 @@ namespace UnityEngine
         internal bool m_inWorld;
         private readonly Transform m_transform;
 
-        /// <summary>A new live object named "New Game Object".</summary>
-        public GameObject() : this("New Game Object") { }
-
         /// <summary>A new live object with that name.</summary>
         public GameObject(string name) : this(name, true) { }
 

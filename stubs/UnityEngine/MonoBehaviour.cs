@@ -20,15 +20,6 @@ namespace UnityEngine
             return coroutine;
         }
 
-        /// <summary>Stops this behaviour's coroutine running routine.</summary>
-        public void StopCoroutine(IEnumerator routine)
-        {
-            foreach (Coroutine c in EngineHost.s_coroutines)
-            {
-                if (c.m_owner == this && c.m_routine == routine) c.m_done = true;
-            }
-        }
-
         /// <summary>Stops that coroutine.</summary>
         public void StopCoroutine(Coroutine routine)
         {

@@ -38,14 +38,8 @@ namespace UnityEngine
         /// <summary>A live copy of a GameObject's tree, or of a component's object (returning the copied component).</summary>
         public static T Instantiate<T>(T original) where T : Object { return (T)Copy(original, false, default(Vector3), default(Quaternion)); }
 
-        /// <summary>A live copy of original.</summary>
-        public static Object Instantiate(Object original) { return Copy(original, false, default(Vector3), default(Quaternion)); }
-
         /// <summary>A live copy of original placed at position and rotation.</summary>
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object { return (T)Copy(original, true, position, rotation); }
-
-        /// <summary>A live copy of original placed at position and rotation.</summary>
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return Copy(original, true, position, rotation); }
 
         /// <summary>Destroys obj (a GameObject with its children, or one component) at the end of the frame.</summary>
         public static void Destroy(Object obj) { Destroy(obj, 0f); }

@@ -8,7 +8,7 @@ namespace UnityEngine
         private bool m_playing;
         private double m_start;
 
-        /// <summary>True for duration (1 s) of frame time after Play, until Stop.</summary>
+        /// <summary>True for duration (1 s) of frame time after Play.</summary>
         public bool isPlaying { get { return m_playing && EngineHost.s_time - m_start < m_duration - 1e-4; } }
 
         /// <summary>Plays from the start.</summary>
@@ -17,9 +17,6 @@ namespace UnityEngine
             m_playing = true;
             m_start = EngineHost.s_time;
         }
-
-        /// <summary>Stops.</summary>
-        public void Stop() { m_playing = false; }
 
         // Play on awake, Unity's default: effects made by Instantiate play at once.
         private void Awake() { Play(); }

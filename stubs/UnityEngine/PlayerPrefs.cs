@@ -37,22 +37,6 @@ namespace UnityEngine
             return m_values.ContainsKey(key);
         }
 
-        /// <summary>Removes key.</summary>
-        public static void DeleteKey(string key)
-        {
-            Load();
-            m_values.Remove(key);
-            Save();
-        }
-
-        /// <summary>Removes every key.</summary>
-        public static void DeleteAll()
-        {
-            Load();
-            m_values.Clear();
-            Save();
-        }
-
         /// <summary>Writes the file: one key a line, "type TAB key TAB value", key and value escaped.</summary>
         public static void Save()
         {

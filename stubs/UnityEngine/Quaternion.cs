@@ -74,41 +74,5 @@ namespace UnityEngine
             double dot = Math.Min(Math.Abs(a.x * b.x + a.y * b.y + a.z * b.z + a.w * b.w), 1.0);
             return dot > 1.0 - 1e-6 ? 0f : (float)(2.0 * Math.Acos(dot) / m_deg2Rad);
         }
-
-        /// <summary>Euler angles in degrees (0..360) that Euler turns back into this rotation.</summary>
-        public Vector3 eulerAngles
-        {
-            get
-            {
-                // Rows of the matrix R = Ry * Rx * Rz: sin(x) = -R12.
-                double sinX = 2.0 * (w * x - y * z);
-                double ex, ey, ez;
-                if (Math.Abs(sinX) < 0.999999)
-                {
-                    ex = Math.Asin(sinX);
-                    ey = Math.Atan2(2.0 * (x * z + w * y), 1.0 - 2.0 * (x * x + y * y));
-                    ez = Math.Atan2(2.0 * (x * y + w * z), 1.0 - 2.0 * (x * x + z * z));
-                }
-                else
-                {
-                    // Gimbal lock: y and z turn about the same axis; put it all in y.
-                    ex = Math.Sign(sinX) * Math.PI / 2.0;
-                    ey = Math.Atan2(-2.0 * (x * z - w * y), 1.0 - 2.0 * (y * y + z * z));
-                    ez = 0.0;
-                }
-                return new Vector3(Degrees(ex), Degrees(ey), Degrees(ez));
-            }
-        }
-
-        private static float Degrees(double radians)
-        {
-            double d = radians / m_deg2Rad % 360.0;
-            if (d < 0.0)
-            {
-                d += 360.0;
-            }
-            // Near 360 or -0 (from rounding) reads as 0.
-            return d >= 360.0 - 1e-4 || d == 0.0 ? 0f : (float)d;
-        }
     }
 }

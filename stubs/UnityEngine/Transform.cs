@@ -59,17 +59,8 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>Number of children.</summary>
-        public int childCount { get { return m_children.Count; } }
-
-        /// <summary>The child at index.</summary>
-        public Transform GetChild(int index) { return m_children[index]; }
-
         /// <summary>Moves by (x, y, z) in world space.</summary>
         public void Translate(float x, float y, float z) { position += new Vector3(x, y, z); }
-
-        /// <summary>Moves by translation in world space.</summary>
-        public void Translate(Vector3 translation) { position += translation; }
 
         /// <summary>The children (a copy, so that the loop may reparent them).</summary>
         public IEnumerator GetEnumerator() { return m_children.ToArray().GetEnumerator(); }

@@ -18,11 +18,5 @@ namespace UnityEngine
 
         /// <summary>(0, 0).</summary>
         public static Vector2 zero { get { return new Vector2(0f, 0f); } }
-
-        /// <summary>(x, y) to (x, y, 0).</summary>
-        public static implicit operator Vector3(Vector2 v) { return new Vector3(v.x, v.y, 0f); }
-
-        /// <summary>(x, y, z) to (x, y): z dropped.</summary>
-        public static implicit operator Vector2(Vector3 v) { return new Vector2(v.x, v.y); }
     }
 }

@@ -1,6 +1,4 @@
 // Stand-in for UnityEngine.Vector3: a 3D point, offset or scale.
-using System.Globalization;
-
 namespace UnityEngine
 {
     /// <summary>A 3D vector.</summary>
@@ -21,15 +19,10 @@ namespace UnityEngine
             this.z = z;
         }
 
-        /// <summary>Makes (x, y, 0).</summary>
-        public Vector3(float x, float y) : this(x, y, 0f) { }
-
         /// <summary>(0, 0, 0).</summary>
         public static Vector3 zero { get { return new Vector3(0f, 0f, 0f); } }
         /// <summary>(1, 1, 1).</summary>
         public static Vector3 one { get { return new Vector3(1f, 1f, 1f); } }
-        /// <summary>(0, 1, 0).</summary>
-        public static Vector3 up { get { return new Vector3(0f, 1f, 0f); } }
 
         /// <summary>Length.</summary>
         public float magnitude { get { return (float)System.Math.Sqrt(x * x + y * y + z * z); } }
@@ -38,14 +31,8 @@ namespace UnityEngine
         public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
         /// <summary>Componentwise difference.</summary>
         public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
-        /// <summary>Negation.</summary>
-        public static Vector3 operator -(Vector3 a) { return new Vector3(-a.x, -a.y, -a.z); }
         /// <summary>Scaled by f.</summary>
         public static Vector3 operator *(Vector3 a, float f) { return new Vector3(a.x * f, a.y * f, a.z * f); }
-        /// <summary>Scaled by f.</summary>
-        public static Vector3 operator *(float f, Vector3 a) { return a * f; }
-        /// <summary>Divided by f.</summary>
-        public static Vector3 operator /(Vector3 a, float f) { return new Vector3(a.x / f, a.y / f, a.z / f); }
 
         /// <summary>Nearly equal, as Unity compares: squared distance below 1e-10.</summary>
         public static bool operator ==(Vector3 a, Vector3 b)
@@ -74,11 +61,5 @@ namespace UnityEngine
 
         /// <summary>Componentwise product.</summary>
         public static Vector3 Scale(Vector3 a, Vector3 b) { return new Vector3(a.x * b.x, a.y * b.y, a.z * b.z); }
-
-        /// <summary>"(x, y, z)", two decimals.</summary>
-        public override string ToString()
-        {
-            return string.Format(CultureInfo.InvariantCulture, "({0:F2}, {1:F2}, {2:F2})", x, y, z);
-        }
     }
 }
