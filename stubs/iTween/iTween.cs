@@ -10,7 +10,7 @@ public class iTween : MonoBehaviour
     public enum EaseType { linear }
 
     /// <summary>What a move does at its end.</summary>
-    public enum LoopType { none, loop, pingPong }
+    public enum LoopType { none, pingPong }
 
     private const int MOVE = 0;
     private const int COLOR = 1;
@@ -124,10 +124,6 @@ public class iTween : MonoBehaviour
             {
                 factor = 2f - factor;
             }
-        }
-        else if (m_kind == MOVE && loop == LoopType.loop)
-        {
-            factor %= 1f;
         }
         else if (m_elapsed >= m_time - 1e-4f)
         {
