@@ -15,7 +15,7 @@ public static class Host
     public const float Frame = 0.05f;
 
     /// <summary>One line that lists the commands.</summary>
-    public const string Usage = "commands: tap NAME | drag DX | wait SECONDS | show | pause | quit";
+    public const string Usage = "commands: tap NAME | drag DX | wait SECONDS | show | pause | resume | quit";
 
     /// <summary>
     /// Makes the scene on a device in that language: a main camera and the object holding the
@@ -56,6 +56,9 @@ public static class Host
                 return Show();
             case "pause":
                 EngineHost.Broadcast("OnApplicationPause", true);
+                return "";
+            case "resume":
+                EngineHost.Broadcast("OnApplicationPause", false);
                 return "";
             case "quit":
                 EngineHost.Broadcast("OnApplicationQuit");

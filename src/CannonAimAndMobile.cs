@@ -58,8 +58,8 @@ public class CannonAimAndMobile : CannonBase
    
     /// <summary>
     /// The first Play starts a linear ping-pong move along m_path and keeps the iTween component it
-    /// creates. Later calls re-enable that component, so the motion resumes where it paused.
-    /// m_cannon must be set before this runs.
+    /// creates. Later calls re-enable that component, so the motion resumes where it paused, unless
+    /// ResetToBeginning has dropped it. m_cannon must be set before this runs.
     /// </summary>
     public override void Play()
     {
@@ -110,6 +110,13 @@ public class CannonAimAndMobile : CannonBase
     {
         if (m_cannon)
         {
+            // Dropped at once, so the next Play starts a new tween here and finds it, rather than
+            // resuming the old one, which would put the cannon back where it paused.
+            if (m_itween != null)
+            {
+                DestroyImmediate(m_itween);
+                m_itween = null;
+            }
             if (m_path.Count > 0 && m_path[0]!=null)
             {
                 m_cannon.transform.position = m_path[0].transform.position;

@@ -20,8 +20,8 @@ public class CannonMobile : CannonBase
 
     /// <summary>
     /// The first Play starts a linear ping-pong move along m_path and keeps the iTween component it
-    /// creates. Later calls re-enable it, so the motion resumes where it paused. m_cannon must be
-    /// set before this runs.
+    /// creates. Later calls re-enable it, so the motion resumes where it paused, unless
+    /// ResetToBeginning has dropped it. m_cannon must be set before this runs.
     /// </summary>
     public override void Play()
     {
@@ -57,6 +57,13 @@ public class CannonMobile : CannonBase
         if (m_cannon)
         {
             m_barrel.transform.rotation = AxialEuler(Quaternion.Euler(0,0,-m_angle));
+            // Dropped at once, so the next Play starts a new tween here and finds it, rather than
+            // resuming the old one, which would put the cannon back where it paused.
+            if (m_itween != null)
+            {
+                DestroyImmediate(m_itween);
+                m_itween = null;
+            }
             if(m_path.Count>0)
             {
                 m_cannon.transform.position= m_path[0].transform.position;

@@ -11,10 +11,11 @@ public class UmengManager : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Takes no paused flag, so calls are assumed to alternate, starting with a pause.
+	/// Follows the engine's paused flag, so a repeated or initial not-paused call stays a resume.
 	/// </summary>
-	void OnApplicationPause()
+	void OnApplicationPause(bool pauseStatus)
 	{
+		isPause = pauseStatus;
 		if (isPause)
 		{
 			Analytics.onPause();
@@ -23,7 +24,6 @@ public class UmengManager : MonoBehaviour {
 		{
 			Analytics.onResume(Analytics.AppKey, Analytics.ChannelId);
 		}
-		isPause = !isPause;
 	}
 
 	void OnApplicationQuit()

@@ -129,7 +129,7 @@ public class ComponentTests
         Assert.Null(aim.GetComponentInChildren<LineRenderer>());
     }
 
-    /// <summary>CannonMobile goes along m_path and back, Stop pauses, Play resumes; CannonAimAndMobile also aims; resets.</summary>
+    /// <summary>CannonMobile goes along m_path and back, Stop pauses, Play resumes; CannonAimAndMobile also aims; after a reset Play starts over.</summary>
     [Fact]
     public void CannonsMove()
     {
@@ -149,6 +149,11 @@ public class ComponentTests
         Aimed(mobile, 25, 2);
         Run(1.5f, 0.5f);
         Aimed(mobile, 25, 3);
+        mobile.Stop();
+        mobile.ResetToBeginning();
+        mobile.Play();
+        Step(0.5f);
+        Aimed(mobile, 25, 1);
 
         CannonAimAndMobile both = Cannon<CannonAimAndMobile>(0, 4);
         both.ResetToEnding();
@@ -163,6 +168,11 @@ public class ComponentTests
         both.Play();
         Run(1, 0.5f);
         Aimed(both, 35, 3);
+        both.Stop();
+        both.ResetToBeginning();
+        both.Play();
+        Step(0.5f);
+        Aimed(both, 15, 1);
     }
 
     /// <summary>Frames step at fps over the grid; loop restarts, once holds; bad names and clips are ignored.</summary>

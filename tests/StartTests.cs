@@ -100,10 +100,12 @@ public class StartTests
         Analytics.Calls.Clear();
         UmengUtils.m_builder.SendMessageByID("id");
         UmengUtils.m_builder.SendMessageByID("id", "7");
+        Host.Execute("resume");
         Host.Execute("pause");
         Host.Execute("pause");
+        Host.Execute("resume");
         Assert.Null(Host.Execute("quit"));
-        Assert.Equal(new[] { "Event id", "Event id 7", "onPause", "onResume UMENG_APP_KEY Android", "onKillProcess" },
+        Assert.Equal(new[] { "Event id", "Event id 7", "onResume UMENG_APP_KEY Android", "onPause", "onPause", "onResume UMENG_APP_KEY Android", "onKillProcess" },
             Analytics.Calls.Select(c => string.Join(" ", c)));
     }
 }

@@ -167,7 +167,7 @@ namespace UnityEngine
             foreach (Transform child in go.transform) Wake(child.gameObject);
         }
 
-        private static void DestroyNow(Object target)
+        internal static void DestroyNow(Object target)
         {
             if (!target) return;
             if (target is GameObject go)

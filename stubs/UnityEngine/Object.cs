@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.Object: the base of engine objects; a destroyed one equals null; Instantiate and Destroy.
+// Stand-in for UnityEngine.Object: the base of engine objects; a destroyed one equals null; Instantiate, Destroy and DestroyImmediate.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -49,6 +49,9 @@ namespace UnityEngine
         {
             if (obj) EngineHost.s_pending.Add((obj, EngineHost.s_time + t));
         }
+
+        /// <summary>Destroys obj now.</summary>
+        public static void DestroyImmediate(Object obj) { EngineHost.DestroyNow(obj); }
 
         /// <summary>Nothing to do: there is one scene.</summary>
         public static void DontDestroyOnLoad(Object target) { }
