@@ -138,12 +138,12 @@ public class AnimationSpriteSheet : MonoBehaviour {
     /// <returns></returns>
     public bool IsPlaying(string clipName)
     {
-        bool flag = false;
+        bool isPlaying = false;
         if (m_currentClip != null && m_currentClip.m_clipName == clipName)
         {
-            flag = true;
+            isPlaying = true;
         }
-        return flag;
+        return isPlaying;
     }
 
 }
