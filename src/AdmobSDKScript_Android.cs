@@ -54,9 +54,7 @@ public class AdmobSDKScript : MonoBehaviour
 	
 	public SystemLanguage GetSystemLanguage()
 	{
-		SystemLanguage _type = Application.systemLanguage;
-		_type = (SystemLanguage)(int)_type;
-		return _type;
+		return Application.systemLanguage;
 	}
 }
 public class AdType

@@ -341,8 +341,7 @@ public class GameDataModule : EventObserver, DataModule {
 			return Singleton<LocalModelManager> .GetSingleton ().GetCannon_rushModelInstance ().GetElementById (id);
 		}
 		// This assumes ids run from 1 with no gaps, so the last row's id equals the count.
-		var numId = System.Convert.ToInt32(rushCount);
-		return Singleton<LocalModelManager> .GetSingleton ().GetCannon_rushModelInstance ().GetElementById (numId);
+		return Singleton<LocalModelManager> .GetSingleton ().GetCannon_rushModelInstance ().GetElementById (rushCount);
 	}
 
 

@@ -430,7 +430,7 @@ public class SelectRoleBehaviourScript : MonoBehaviour
                 temp.SwitchState(RoleLockType.UNLOCKED);                             //解锁之后背包状态
                 temp.IceBombEffect();                                                //解锁之后冰爆特效,还有震动、音效
       
-               GameObject  obj = (GameObject)GameObject.Instantiate(ResourcesManager.Load<GameObject>("Prefab/Effect/Effect_jiesuojiesuo"))as GameObject;
+               GameObject  obj = GameObject.Instantiate(ResourcesManager.Load<GameObject>("Prefab/Effect/Effect_jiesuojiesuo"))as GameObject;
                obj.transform.parent = temp.gameObject.transform.parent ;
                obj.transform.localScale = Vector3.one;
                obj.transform.localPosition = new Vector3(0, 0.5f, 0);
